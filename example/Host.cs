@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;
@@ -123,7 +124,7 @@ public static class Host
     }
 
     //forgets the objects of the last scene before building the next
-    private static System.Action Scene(System.Action build)
+    private static Action Scene(Action build)
     {
         return () =>
         {
@@ -144,14 +145,14 @@ public static class Host
     private static void LootablesPage()
     {
         TabBar<TabListLootablesPage>();
-        LoadPlayerPrefs();
+        LoadSavedValues();
         pageRows = ItemList(new GameObject("Lootables").AddComponent<ScrollableListLootablesPage>());
     }
 
     private static void AllItemsPage()
     {
         TabBar<TabListAllItemsPage>();
-        LoadPlayerPrefs();
+        LoadSavedValues();
         pageRows = ItemList(new GameObject("AllItems").AddComponent<ScrollableListAllItemsPage>());
         ScrollableListSearch search = new GameObject("Search").AddComponent<ScrollableListSearch>();
         searchRows = ItemList(search);
@@ -170,9 +171,9 @@ public static class Host
         }
     }
 
-    private static void LoadPlayerPrefs()
+    private static void LoadSavedValues()
     {
-        new GameObject("PlayerPrefs").AddComponent<global::LoadPlayerPrefs>().allTarkovItems = ListNames.SelectMany(list => items[list]).ToList();
+        new GameObject("PlayerPrefs").AddComponent<LoadPlayerPrefs>().allTarkovItems = ListNames.SelectMany(list => items[list]).ToList();
     }
 
     /// <summary>
