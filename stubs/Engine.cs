@@ -71,7 +71,7 @@ namespace UnityEngine
         public static void Run()
         {
             List<MonoBehaviour> starting;
-            while ((starting = Live().Where(behaviour => !behaviour.started).ToList()).Count > 0)
+            while ((starting = Unstarted().ToList()).Count > 0)
             {
                 foreach (MonoBehaviour behaviour in starting)
                 {
@@ -95,12 +95,18 @@ namespace UnityEngine
             {
                 Run();
             }
-            while (SceneManager.loadPending || Live().Any(behaviour => !behaviour.started));
+            while (SceneManager.loadPending || Unstarted().Any());
         }
 
         private static IEnumerable<MonoBehaviour> Live()
         {
             return SceneManager.roots.ToList().SelectMany(root => root.Behaviours()).Where(behaviour => behaviour.awoken);
+        }
+
+        //the awoken behaviours whose Start is still pending
+        private static IEnumerable<MonoBehaviour> Unstarted()
+        {
+            return Live().Where(behaviour => !behaviour.started);
         }
     }
 }
