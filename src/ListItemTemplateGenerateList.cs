@@ -141,14 +141,14 @@ public class ListItemTemplateGenerateList : MonoBehaviour
     /// </summary>
     private void SaveLootableFavorite()
     {
-        string lootableName = tarkovLootableObjectSO.lootableItemName + "Favorite";
+        string favoriteKey = tarkovLootableObjectSO.lootableItemName + "Favorite";
         if (tarkovLootableObjectSO.lootableItemFavorite)
         {
-            PlayerPrefs.SetInt(lootableName, 1);
+            PlayerPrefs.SetInt(favoriteKey, 1);
             PlayerPrefs.Save();
         } else
         {
-            PlayerPrefs.SetInt(lootableName, 0);
+            PlayerPrefs.SetInt(favoriteKey, 0);
             PlayerPrefs.Save();
         }
     }
